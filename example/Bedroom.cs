@@ -40,8 +40,9 @@ public static class Bedroom
         {
             AddFurniture((PlayerLocations)i, 2 * Math.PI * i / 10);
         }
-        Add("Back", null, 0, 0).AddComponent<Back>();
-        named["Back"].AddComponent<CircleCollider2D>().radius = 1;
+        GameObject back = Add("Back", null, 0, 0);
+        back.AddComponent<Back>();
+        back.AddComponent<CircleCollider2D>().radius = 1;
         LayOutCloseUps();
     }
 
