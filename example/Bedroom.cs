@@ -179,12 +179,13 @@ public static class Bedroom
 
     public static void Click(string name)
     {
-        if (Find(name) == null)
+        GameObject thing = Find(name);
+        if (thing == null)
         {
             Console.WriteLine("nothing here is named " + name);
             return;
         }
-        ClickAt(Find(name).transform.position);
+        ClickAt(thing.transform.position);
     }
 
     public static void ClickAt(Vector2 point)
