@@ -5,26 +5,26 @@ public class Player : MonoBehaviour
 {
     private float speed = 6f;
     private Vector2 targetPos;
-    private PlayerLocations PostionAt;
+    private PlayerLocations PositionAt;
     public List<Furniture> FurniturePieces;
     private PlayerLocations FoundObject;
 
     private void Start()
     {
         targetPos = transform.position;
-        PostionAt = PlayerLocations.None;
+        PositionAt = PlayerLocations.None;
         FoundObject = PlayerLocations.None;
     }
 
     public void ResetLocation()
     {
         FoundObject = PlayerLocations.None;
-        PostionAt = PlayerLocations.None;
+        PositionAt = PlayerLocations.None;
     }
 
     public PlayerLocations GetLocation()
     {
-        return PostionAt;
+        return PositionAt;
     }
 
 
@@ -57,6 +57,6 @@ public class Player : MonoBehaviour
             transform.position = Vector2.MoveTowards(transform.position, targetPos, speed * Time.deltaTime);
             return;
         }
-        PostionAt = FoundObject;
+        PositionAt = FoundObject;
     }
 }
