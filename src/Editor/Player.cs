@@ -36,8 +36,7 @@ public class Player : MonoBehaviour
             {
                 if (temp.Collides(MousePos))
                 {
-                    Vector2 tempTarget = temp.getTargetLocation();
-                    targetPos = new Vector2(tempTarget.x, tempTarget.y);
+                    targetPos = temp.getTargetLocation();
                     FoundObject = temp.Location;
                     Debug.Log(FoundObject);
                 }

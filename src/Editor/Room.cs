@@ -13,7 +13,7 @@ public class Room : MonoBehaviour
 
     public bool CollideWithObject(Vector2 MousePosition, GameObject Obj)
     {
-        RaycastHit2D hit = Physics2D.Raycast(new Vector2(MousePosition.x, MousePosition.y), Vector2.zero, Mathf.Infinity);
+        RaycastHit2D hit = Physics2D.Raycast(MousePosition, Vector2.zero, Mathf.Infinity);
         if (hit == true && hit.collider != null)
         {
             if (hit.collider.gameObject == Obj)

@@ -22,7 +22,7 @@ public class Solution : MonoBehaviour
     {
         EndA.SetActive(true);
         EndB.SetActive(true);
-        RaycastHit2D hit = Physics2D.Raycast(new Vector2(MousePosition.x, MousePosition.y), Vector2.zero, Mathf.Infinity);
+        RaycastHit2D hit = Physics2D.Raycast(MousePosition, Vector2.zero, Mathf.Infinity);
         if(!Solved)
         {
             if (hit == true && hit.collider != null)
