@@ -41,7 +41,7 @@ public class BookShelf : Room
             ShowKey = false;
             return;
         }
-        if (currentSequenceNum < 5)
+        if (currentSequenceNum < Sequence.Length)
         {
             foreach (Book temp in Books)
             {
@@ -62,7 +62,7 @@ public class BookShelf : Room
                 }
             }
         }
-        if(currentSequenceNum >= 5 && !Manager.HasDoorKey())
+        if(currentSequenceNum >= Sequence.Length && !Manager.HasDoorKey())
         {
             FindObjectOfType<AudioManager>().Play("KeyDrop");
             ShowKey = true;

@@ -68,7 +68,7 @@ public class Door : Room
                     currentSequenceNum++;
                 }
             }
-            if(currentSequenceNum >= 4)
+            if(currentSequenceNum >= Sequence.Length)
             {
           
                 if(ArrayEqual())
@@ -90,7 +90,7 @@ public class Door : Room
     public bool ArrayEqual()
     {
         bool temp = true;
-        for(int i = 0; i < 4; ++i)
+        for(int i = 0; i < Sequence.Length; ++i)
         {
             if(Input[i] != Sequence[i])
             {
@@ -100,7 +100,7 @@ public class Door : Room
         if(!temp)
         {
             temp = true;
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < Sequence2.Length; ++i)
             {
                 if (Input[i] != Sequence2[i])
                 {
